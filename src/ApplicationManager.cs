@@ -1,5 +1,6 @@
 /*
- * Provides Quit, which calls Application.Quit; that call has no effect inside the editor.
+ * Scene buttons call these: Quit goes through MasterPiece.Quit, which saves the player's progress
+ * before Application.Quit (no effect inside the editor); LoadLevel loads a level through MasterPiece.
  */
 using UnityEngine;
 
@@ -11,10 +12,11 @@ public class ApplicationManager : MonoBehaviour
 
     public void Quit()
     {
-        Application.Quit();
+        MasterPiece.Quit();
     }
 
     public void LoadLevel(int LevelNumber)
     {
+        MasterPiece.LoadLevel(LevelNumber);
     }
 }
