@@ -1,5 +1,6 @@
-// The start: does the Unity player's part and no more. It loads scene 0, plays the scenes with the
-// engine stand-in and passes on the player's input, typed one command a line (see README.md).
+// The start: does the Unity player's part and no more. It loads scene 0 and plays its first frame,
+// then plays the scenes with the engine stand-in and passes on the player's input, typed one
+// command a line (see README.md).
 using System;
 using System.Globalization;
 using System.Linq;
@@ -24,6 +25,7 @@ public static class Commands
         EngineHost.BuildScene = Scenes.Build;
         EngineHost.QuitRequested = false;
         EngineHost.Load(0);
+        Play(1);
     }
 
     public static void Run(string line)

@@ -47,7 +47,7 @@ namespace UnityEngine
         internal N.Vector3 N => new N.Vector3(x, y, z);
         internal static Vector3 From(N.Vector3 v) => new Vector3(v.X, v.Y, v.Z);
 
-        public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
+        public override string ToString() => FormattableString.Invariant($"({x:F1}, {y:F1}, {z:F1})");
     }
 
     public struct Quaternion
@@ -132,7 +132,7 @@ namespace UnityEngine
             }
         }
 
-        public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
+        public override string ToString() => FormattableString.Invariant($"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})");
     }
 
     public struct Rect
