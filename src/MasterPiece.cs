@@ -142,6 +142,7 @@ public static class MasterPiece {
         showChoice = false;
         showMaxLevel = false;
         score = 0;
+        numberOfWolvesTowardPlayer = 0;
      }
  
 

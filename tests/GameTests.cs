@@ -17,7 +17,6 @@ public class GameTests
     {
         PlayerPrefs.DeleteAll();
         MasterPiece.showChoice = MasterPiece.showWin = MasterPiece.showMaxLevel = MasterPiece.showLost = false;
-        MasterPiece.numberOfWolvesTowardPlayer = 0;
         Screen.width = 1024;
         Screen.height = 768;
         Time.timeScale = 1f;
@@ -357,8 +356,9 @@ public class GameTests
         Assert.Contains(LanguageMatters.Youlost, Drawn);
         Run("frames 149");
         Assert.Equal(2, Application.loadedLevel);
-        Run("frames 1");
+        Run("frames 2");
         Assert.Equal(0, Application.loadedLevel);
+        Assert.Equal(0, MasterPiece.numberOfWolvesTowardPlayer);
     }
 
     [Fact]
