@@ -110,8 +110,10 @@ public static class Commands
             if (text) Console.WriteLine("  text " + o.name + ": " + text.text);
             if (button) Console.WriteLine("  button " + o.name + (button.interactable ? ": interactable" : ": locked"));
             if (!text && !button)
-                Console.WriteLine("  object " + o.name + " " + o.transform.position
-                    + (o.animation ? " playing " + o.animation.playing : "") + (o.audio && o.audio.playing ? " sound " + o.audio.playing.name : ""));
+                Console.WriteLine("  object " + o.name + " " + o.transform.position + " facing " + o.transform.forward
+                    + (o.animation ? " playing " + o.animation.playing : "") + (o.audio && o.audio.playing ? " sound " + o.audio.playing.name : "")
+                    + (o.GetComponent<Light>() ? " colour " + o.GetComponent<Light>().color : "")
+                    + (o.renderer ? " colour " + o.renderer.material.color : ""));
         }
         Console.WriteLine("  bullets " + MasterPiece.numberOfBullets + ", sheep " + MasterPiece.numberOfSheeps
             + ", enemies " + MasterPiece.numberOfEnnemies + ", score " + MasterPiece.score);
