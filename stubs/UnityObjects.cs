@@ -227,7 +227,6 @@ namespace UnityEngine
         public float pitch = 1f;
         public AudioClip playing { get; private set; }
 
-        public void Play() => playing = clip;
         public void PlayOneShot(AudioClip oneShot) => playing = oneShot;
         public void Stop() => playing = null;
     }

@@ -632,7 +632,7 @@ public class GameTests
         Assert.False(steering.enabled);
 
         steering.enabled = true;
-        wolf.audio.Play();
+        wolf.audio.PlayOneShot(wolf.audio.clip);
         state.SetAsDead();
         state.MoveAwayFrom(wolf.transform);
         Run("frames 1");
