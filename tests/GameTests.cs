@@ -136,6 +136,7 @@ public class GameTests
         Load(2);
         MasterPiece.score = 500;
         UserData.HighScore = 100;
+        File.Delete("PlayerPrefs.txt");
         MasterPiece.Quit();
         Assert.Equal(500, UserData.Score);
         Assert.Equal(500, UserData.HighScore);
