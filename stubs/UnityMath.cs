@@ -77,7 +77,7 @@ namespace UnityEngine
         }
 
         public static Quaternion Slerp(Quaternion a, Quaternion b, float t) =>
-            new Quaternion { q = N.Quaternion.Slerp(a.q, b.q, Mathf.Clamp01(t)) };
+            new Quaternion { q = N.Quaternion.Slerp(a.q, b.q, Math.Clamp(t, 0f, 1f)) };
 
         public static Quaternion Inverse(Quaternion a) => new Quaternion { q = N.Quaternion.Inverse(a.q) };
 
@@ -151,7 +151,6 @@ namespace UnityEngine
         public static int Min(int a, int b) => Math.Min(a, b);
         public static int RoundToInt(float f) => (int)Math.Round(f, MidpointRounding.ToEven);
         public static float Sin(float f) => (float)Math.Sin(f);
-        public static float Clamp01(float f) => Math.Clamp(f, 0f, 1f);
     }
 
     public static class Random

@@ -60,6 +60,18 @@ public class GameTests
         return (float)(Math.Acos(Math.Clamp(Vector3.Dot(from.normalized, to.normalized), -1f, 1f)) * 180 / Math.PI);
     }
 
+    // The message shows, blinks off and on, and the menu returns.
+    static void AssertBlinksBackToTheMenu(string message, int blinkFrames, int menuFrames)
+    {
+        Assert.Contains(message, Drawn);
+        Run("frames " + blinkFrames);
+        Assert.DoesNotContain(message, Drawn);
+        Run("frames " + blinkFrames);
+        Assert.Contains(message, Drawn);
+        Run("frames " + menuFrames);
+        Assert.Equal(0, Application.loadedLevel);
+    }
+
     // Runs the example as its own process in dir, as a player starts it.
     static string RunExample(string dir, string input, string language = "C.UTF-8")
     {
@@ -326,13 +338,7 @@ public class GameTests
         Run("frames 101");
         MasterPiece.numberOfEnnemies = 1;
         Run("shoot STANDARD_WOLF", "frames 1");
-        Assert.Contains(LanguageMatters.Youreachthemaxlevel, Drawn);
-        Run("frames 25");
-        Assert.DoesNotContain(LanguageMatters.Youreachthemaxlevel, Drawn);
-        Run("frames 25");
-        Assert.Contains(LanguageMatters.Youreachthemaxlevel, Drawn);
-        Run("frames 100");
-        Assert.Equal(0, Application.loadedLevel);
+        AssertBlinksBackToTheMenu(LanguageMatters.Youreachthemaxlevel, 25, 100);
     }
 
     [Fact]
@@ -456,11 +462,7 @@ public class GameTests
         Assert.Contains("[iconnumberOfBulletsLeft]\n80\n[iconAims]\n2", Drawn);
         MasterPiece.showChoice = true;
         Run("frames 1");
-        Assert.Contains(LanguageMatters.Youlost, Drawn);
-        Run("frames 17");
-        Assert.DoesNotContain(LanguageMatters.Youlost, Drawn);
-        Run("frames 200");
-        Assert.Equal(0, Application.loadedLevel);
+        AssertBlinksBackToTheMenu(LanguageMatters.Youlost, 17, 183);
 
         MasterPiece.showChoice = false;
         Load(1);
