@@ -175,6 +175,8 @@ public class GameTests
         Run("key Escape");
         Assert.Equal(0, Application.loadedLevel);
         Assert.False(MasterPiece.showChoice || MasterPiece.showWin || MasterPiece.showMaxLevel || MasterPiece.showLost);
+        Run("call Level4 LevelManager.OpenLevel 4", "frames 1");
+        Assert.Equal(0, Application.loadedLevel);
     }
 
     [Fact]
@@ -189,11 +191,14 @@ public class GameTests
     [Fact]
     public void Job08_ReplayResetsBulletsAndScoreAndReloadsTheLastLevel()
     {
-        MasterPiece.LastLevelLoaded = 3;
+        // Past the last scene nothing loads, so no level's start replaces the bullets and score.
+        MasterPiece.LastLevelLoaded = 7;
         MasterPiece.score = 99;
         Run("click Replay");
         Assert.Equal(15, MasterPiece.numberOfBullets);
         Assert.Equal(0, MasterPiece.score);
+        MasterPiece.LastLevelLoaded = 3;
+        Run("click Replay");
         Assert.Equal(3, Application.loadedLevel);
     }
 
@@ -387,7 +392,7 @@ public class GameTests
     public void Job20_EverySceneRequestsAdsAndShowsTheBannerOnceLoaded()
     {
         Run("frames 1");
-        Assert.DoesNotContain("banner shown", Output(() => Load(2)));
+        Assert.DoesNotContain("banner shown", Output(() => EngineHost.Load(2)));
         Assert.Contains("Ad: banner shown", Output(() => Run("frames 1")));
         Assert.Contains("Ad: interstitial shown", Output(() => MasterPiece.admob.ShowInterstitial()));
     }
