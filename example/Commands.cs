@@ -63,11 +63,11 @@ public static class Commands
     static void Call(string objectName, string target, string argument)
     {
         string[] parts = target.Split('.');
-        GameObject go = GameObject.Find(objectName);
+        GameObject go = EngineHost.Named(objectName);
         Component script = go?.GetComponent(parts[0]);
         MethodInfo method = script?.GetType().GetMethod(parts[1]);
         Button button = go?.GetComponent<Button>();
-        if (method == null) Console.WriteLine("no " + target + " on an active " + objectName);
+        if (method == null) Console.WriteLine("no " + target + " on " + objectName);
         else if (button && !button.interactable) Console.WriteLine(objectName + " is locked");
         else
         {

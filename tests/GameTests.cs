@@ -479,10 +479,9 @@ public class GameTests
     [Fact]
     public void Job25_MenuComponentsToggleColourOrbitAndRoam()
     {
-        GameObject panel = Find("LevelPanel");
         Run("call LevelPanel ActiveStateToggler.ToggleActive");
         Assert.Null(Find("LevelPanel"));
-        panel.GetComponent<ActiveStateToggler>().ToggleActive();
+        Run("call LevelPanel ActiveStateToggler.ToggleActive");
         Assert.NotNull(Find("LevelPanel"));
 
         Light light = Find("Light").GetComponent<Light>();
