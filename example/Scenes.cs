@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
-    public const int Count = 6;
+    public const int Count = 7;
 
     public static void Build(int level)
     {
@@ -178,6 +178,7 @@ public static class Scenes
         Spawner spawner = Make("Spawner", new Vector3(0, 0, 100)).AddComponent<Spawner>();
         spawner.Objectman = wolf;
         spawner.radiun = 30;
+        spawner.enemyCount = 11; // the inspector's count, which scene 6 keeps; scenes 2 to 5 set their own
         Add<HowTo>(Make("HowTo", Vector3.zero));
 
         GameObject shell = Body("Shell", new Vector3(2, 3, -48), 0.1f);

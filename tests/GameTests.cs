@@ -232,6 +232,10 @@ public class GameTests
         Assert.Equal(0, MasterPiece.score);
         Assert.Equal(Named("SHEEP").Length, MasterPiece.numberOfSheeps);
         Assert.InRange(MasterPiece.numberOfSheeps, 6, 19);
+
+        Load(6);
+        Assert.Equal(12, MasterPiece.numberOfEnnemies);
+        Assert.Equal(20, MasterPiece.numberOfSheeps);
     }
 
     [Fact]
@@ -328,18 +332,17 @@ public class GameTests
     [Fact]
     public void Job17_TheLastWolfHitWinsTheLevelOrBlinksTheMaxLevelText()
     {
-        Load(2);
+        Load(5);
         Run("frames 101");
         MasterPiece.numberOfEnnemies = 1;
         string output = Output(() => Run("shoot STANDARD_WOLF", "frames 1"));
         Assert.Contains(LanguageMatters.Level_transition_text, Drawn);
         Assert.Contains("interstitial shown", output);
         Run("frames 99");
-        Assert.Equal(2, Application.loadedLevel);
+        Assert.Equal(5, Application.loadedLevel);
         Run("frames 1");
-        Assert.Equal(3, Application.loadedLevel);
+        Assert.Equal(6, Application.loadedLevel);
 
-        Load(5);
         Run("frames 101");
         MasterPiece.numberOfEnnemies = 1;
         Run("shoot STANDARD_WOLF", "frames 1");
@@ -595,16 +598,16 @@ public class GameTests
     [Fact]
     public void LoadLevelKeepsToTheScenesAndRecordsProgressFromTheFirstLevel()
     {
-        MasterPiece.LoadLevel(6);
+        MasterPiece.LoadLevel(7);
         Run("frames 1");
         Assert.Equal(0, Application.loadedLevel);
         MasterPiece.LoadLevel(1);
         Run("frames 1");
         Assert.Equal(0, UserData.HighestLevelPlayed);
-        MasterPiece.LoadLevel(4);
+        MasterPiece.LoadLevel(6);
         MasterPiece.LoadLevel(3);
         Assert.Equal(3, UserData.LastLevelPlayed);
-        Assert.Equal(4, UserData.HighestLevelPlayed);
+        Assert.Equal(6, UserData.HighestLevelPlayed);
         MasterPiece.LoadLevel(-1);
         Assert.True(EngineHost.QuitRequested);
     }
