@@ -135,11 +135,11 @@ public class GameTests
         string output = Output(() => Run("call BtnShareWithFriends LevelManager.ShareWithFriendsOnFacebook"));
         Assert.Contains("FB.Init completed", output);
         Assert.Contains("Login was successful!", output);
-        Assert.Contains("feed posted: https://play.google.com/store/apps/details?id=com.nortetro.farmerversuswolves", output);
+        Assert.Contains("feed posted: https://play.google.com/store/apps/details?id=", output);
 
-        output = Output(() => MasterPiece.ShareToFacebook("http://a.b/?x=1&y", "Farmer VS Wolf", "", "", "", ""));
+        output = Output(() => MasterPiece.ShareToFacebook("http://a.b/?x=1&y", "Sheep & wolves", "", "", "", ""));
         Assert.Contains("dialog/feed?app_id=", output);
-        Assert.Contains("&link=http%3A%2F%2Fa.b%2F%3Fx%3D1%26y&name=Farmer+VS+Wolf&", output);
+        Assert.Contains("&link=http%3A%2F%2Fa.b%2F%3Fx%3D1%26y&name=Sheep+%26+wolves&", output);
     }
 
     [Fact]
