@@ -116,9 +116,9 @@ namespace UnityEngine
 
         public static Color white => new Color(1, 1, 1, 1);
 
+        // ChangeColor only writes a channel by index.
         public float this[int index]
         {
-            get => index switch { 0 => r, 1 => g, 2 => b, 3 => a, _ => throw new IndexOutOfRangeException() };
             set
             {
                 switch (index)
