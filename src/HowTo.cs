@@ -133,7 +133,8 @@ public class HowTo : MonoBehaviour
 		}
 		
 		
-		if(Input.GetKeyDown(KeyCode.F))
+		// OnGUI runs for several events a frame, so the key is read in the repaint alone.
+		if(Input.GetKeyDown(KeyCode.F) && Event.current.type == EventType.Repaint)
 		{
 			AS_ActionCamera action;
 			action = (AS_ActionCamera) GameObject.FindObjectOfType(typeof(AS_ActionCamera)); 

@@ -144,8 +144,9 @@ public class UITraining : MonoBehaviour {
 			
 		}	
 		
-		// F steps the action camera to its next preset index.
-		if (Input.GetKeyDown(KeyCode.F))
+		// F steps the action camera to its next preset index, read in the repaint alone, as OnGUI
+		// runs for several events a frame.
+		if (Input.GetKeyDown(KeyCode.F) && Event.current.type == EventType.Repaint)
 		{
 			AS_ActionCamera actionCamera = FindObjectOfType(typeof(AS_ActionCamera)) as AS_ActionCamera;
 			
