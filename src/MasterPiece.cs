@@ -270,7 +270,7 @@ public static class MasterPiece {
 
 			if (numberOfSheeps > 0) {
 				//redistribute to any wolf
-				wolf.GetComponent<BELNOZOTarget>().playerTransform = (sheeps[Random.Range(0,numberOfSheeps-1)]).transform;
+				wolf.GetComponent<BELNOZOTarget>().playerTransform = (sheeps[Random.Range(0,numberOfSheeps)]).transform;
 			}else
 			{
 				//no more sheep, so we release the wolf to go and hit the player
@@ -308,10 +308,11 @@ public static class MasterPiece {
 		
 		int numberOfSheeps = sheeps.Length;
 		int nn = Mathf.Min(numberToHide,numberOfSheeps);
-		//Here I hide them at random
+		//Here I hide them at random; the last sheep not yet picked takes the place of each one hidden
 		for (int i = 0; i < nn; i++) {
-			int randomindice = Random.Range(0,numberOfSheeps-1);
+			int randomindice = Random.Range(0,numberOfSheeps-i);
 			sheeps[randomindice].gameObject.SetActive(false);
+			sheeps[randomindice] = sheeps[numberOfSheeps-1-i];
 		}
 		ReassignSheepsToWolves();
 		yield return null;

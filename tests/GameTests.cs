@@ -271,6 +271,16 @@ public class GameTests
         Assert.Equal(score - 60, MasterPiece.score);
         Assert.Equal(sheepLeft - 1, MasterPiece.numberOfSheeps);
         Assert.All(Named("STANDARD_WOLF"), w => Assert.NotSame(sheep.transform, w.GetComponent<BELNOZOTarget>().playerTransform));
+
+        // With two sheep left, re-aiming picks either of them.
+        foreach (GameObject other in Named("SHEEP").Skip(3)) other.SetActive(false);
+        var aims = new System.Collections.Generic.HashSet<Transform>();
+        for (int i = 0; i < 10; i++)
+        {
+            MasterPiece.ReassignSheepsToWolves();
+            aims.UnionWith(Named("STANDARD_WOLF").Select(w => w.GetComponent<BELNOZOTarget>().playerTransform));
+        }
+        Assert.Equal(2, aims.Count);
     }
 
     [Fact]
