@@ -1,7 +1,8 @@
 /*
  * Knocks the player down the first time a wolf touches it. A CharacterController hit tips the
  * transform 90° about X. A rigidbody collision instead sets the touching wolf's state to Jumping.
- * Both paths clear the same flag, so only the first contact acts.
+ * Both paths clear the same flag, so only the first contact acts, and Update tips the player once
+ * if it still stands; a knocked-down player stays down.
  */
 using UnityEngine;
 
@@ -18,7 +19,7 @@ public class HitPlayer : MonoBehaviour
 
     private void Update()
     {
-        if (!notDown)
+        if (!notDown && transform.up.y > 0.5f)
         {
             transform.Rotate(90f, 0f, 0f);
         }

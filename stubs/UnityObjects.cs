@@ -169,6 +169,7 @@ namespace UnityEngine
         }
 
         public Vector3 forward => rotation * Vector3.forward;
+        public Vector3 up => rotation * Vector3.up;
 
         public void Translate(Vector3 translation) => position += rotation * translation;
         public void Rotate(Vector3 eulers) => Rotate(eulers.x, eulers.y, eulers.z);

@@ -577,6 +577,9 @@ public class GameTests
         wolf.transform.position = player.position + Vector3.forward * 1.5f;
         Run("frames 1");
         Assert.True(player.rotation != Quaternion.identity);
+        Quaternion down = player.rotation;
+        Run("frames 1");
+        Assert.Equal(down, player.rotation);
         wolf.transform.position = Find("Exit").transform.position;
         Run("frames 1");
         Assert.False(wolf);
