@@ -32,7 +32,7 @@ public class Billboard : MonoBehaviour
 	void  Awake ()
 	{
 		if (!referenceCamera)
-			referenceCamera = (Camera)Camera.main;
+			referenceCamera = Camera.main;
 	}
 	
 	void  FixedUpdate ()

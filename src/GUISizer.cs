@@ -23,26 +23,24 @@ public class GUISizer
     public static void BeginGUI()
     {
         stack.Add(GUI.matrix);
-        Matrix4x4 identity = new Matrix4x4();
-        float num = Screen.width;
-        float num2 = Screen.height;
-        float num3 = num / num2;
-        float d = 1f;
-        Vector3 zero = Vector3.zero;
+        Matrix4x4 scaling = new Matrix4x4();
+        float aspect = (float)Screen.width / Screen.height;
+        float scale = 1f;
+        Vector3 offset = Vector3.zero;
         // At 1920×1080 the ratio 1.78 is not below 1.333, so the scale is 1080/768 = 1.40625 and x
         // shifts by (1920 − 1440)/2 = 240.
-        if (num3 < WIDTH / HEIGHT)
+        if (aspect < WIDTH / HEIGHT)
         {
-            d = (float)Screen.width / WIDTH;
-            zero.y += ((float)Screen.height - HEIGHT * d) * 0.5f;
+            scale = Screen.width / WIDTH;
+            offset.y += (Screen.height - HEIGHT * scale) * 0.5f;
         }
         else
         {
-            d = (float)Screen.height / HEIGHT;
-            zero.x += ((float)Screen.width - WIDTH * d) * 0.5f;
+            scale = Screen.height / HEIGHT;
+            offset.x += (Screen.width - WIDTH * scale) * 0.5f;
         }
-        identity.SetTRS(zero, Quaternion.identity, Vector3.one * d);
-        GUI.matrix *= identity;
+        scaling.SetTRS(offset, Quaternion.identity, Vector3.one * scale);
+        GUI.matrix *= scaling;
     }
 
     public static void EndGUI()

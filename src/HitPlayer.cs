@@ -44,13 +44,13 @@ public class HitPlayer : MonoBehaviour
     {
         if (hit.gameObject.name.StartsWith("STANDARD_WOLF"))
         {
-            Debug.Log("Player OnCollisionEnter on " + base.transform.gameObject.name);
+            Debug.Log("Player OnCollisionEnter on " + transform.gameObject.name);
             if (notDown)
             {
                 Debug.Log("Getting player down collisionEnter");
                 // The wolf object must carry a BELNOZOWolfState component for this assignment to work.
-                BELNOZOWolfState component = hit.gameObject.transform.GetComponent<BELNOZOWolfState>();
-                component.state = BELNOZOWolfState.wolfstateenum.Jumping;
+                BELNOZOWolfState wolfState = hit.gameObject.transform.GetComponent<BELNOZOWolfState>();
+                wolfState.state = BELNOZOWolfState.wolfstateenum.Jumping;
                 notDown = false;
             }
         }

@@ -25,7 +25,7 @@ public class ScenarioManager : MonoBehaviour {
         
 		if (Scenes[currentScene]!=null) {
 
-			SceneGeneric aScene = ((GameObject)Scenes[currentScene].gameObject).GetComponent<SceneGeneric>();
+			SceneGeneric aScene = Scenes[currentScene].gameObject.GetComponent<SceneGeneric>();
 			aScene.StartScene();
 		}
 
@@ -80,7 +80,7 @@ public class ScenarioManager : MonoBehaviour {
 		if (currentScene<Scenes.GetLength(0) - 1)
         {
 			currentScene++;
-			SceneGeneric aScene = ((GameObject)Scenes[currentScene].gameObject).GetComponent<SceneGeneric>();
+			SceneGeneric aScene = Scenes[currentScene].gameObject.GetComponent<SceneGeneric>();
             if (aScene)
             {
                 aScene.StartScene();
