@@ -32,9 +32,9 @@ public class Intro : MonoBehaviour
 	private void Start()
 	{
 		// At 1080 pixels tall the dialog font is 194 and the normal font is 43.
-		guistyleForDialog.fontSize = Mathf.RoundToInt(0.18f * (float)Screen.height);
-		guistyle.fontSize = Mathf.RoundToInt(0.04f * (float)Screen.height);
-		bigFontSize = Mathf.RoundToInt(0.04f * (float)Screen.height);
+		guistyleForDialog.fontSize = Mathf.RoundToInt(0.18f * Screen.height);
+		guistyle.fontSize = Mathf.RoundToInt(0.04f * Screen.height);
+		bigFontSize = Mathf.RoundToInt(0.04f * Screen.height);
 		MasterPiece.LoadADMob();
 	}
 
@@ -48,21 +48,18 @@ public class Intro : MonoBehaviour
 
 	private void OnGUI()
 	{
-		int num = Screen.width;
-		int num2 = Screen.height;
-		int num3 = Mathf.RoundToInt((float)Screen.width * 0.75f);
+		int height = Screen.height;
+		int userWidth = Mathf.RoundToInt(Screen.width * 0.75f);
 		// The window uses the full screen height, so top below works out to 0.
-		int num4 = Mathf.RoundToInt(Screen.height);
-		int left = (num - num3) / 2;
-		int top = (num2 - num4) / 2;
-		int num5 = num3 + 10;
+		int userHeight = Mathf.RoundToInt(Screen.height);
+		int top = (height - userHeight) / 2;
 		// At 1920 wide the help window starts at x 480 and is 1440 wide. The action window covers
 		// 0 to 470, which leaves a 10-pixel gap.
-		Rect screenRect = new Rect(Mathf.RoundToInt((float)Screen.width * 0.25f), top, num3, num4);
-		Rect screenRect2 = new Rect(0f, top, Mathf.RoundToInt((float)Screen.width * 0.25f) - 10, num4);
+		Rect infoRect = new Rect(Mathf.RoundToInt(Screen.width * 0.25f), top, userWidth, userHeight);
+		Rect actionsRect = new Rect(0f, top, Mathf.RoundToInt(Screen.width * 0.25f) - 10, userHeight);
 		// Each window needs its own id so that IMGUI tracks it separately.
-		GUILayout.Window(1, screenRect2, UserActions, string.Empty);
-		GUILayout.Window(0, screenRect, UserInfo, string.Empty);
+		GUILayout.Window(1, actionsRect, UserActions, string.Empty);
+		GUILayout.Window(0, infoRect, UserInfo, string.Empty);
 	}
 
 	private void UserInfo(int windowID)
@@ -81,7 +78,7 @@ public class Intro : MonoBehaviour
 		int height = Mathf.RoundToInt(Screen.height / 7);
 		// The button is 20 pixels narrower than a quarter of the screen, so at 1920 it is 460 wide
 		// inside the 470-wide window.
-		int width = Mathf.RoundToInt((float)Screen.width * 0.25f - 10f - 10f);
+		int width = Mathf.RoundToInt(Screen.width * 0.25f - 10f - 10f);
 		GUILayout.BeginVertical();
 		if (GUILayout.Button(string.Format("<color=red><size={0}>{1}</size></color>", bigFontSize, LanguageMatters.Menu_start), GUILayout.Width(width), GUILayout.Height(height)))
 		{

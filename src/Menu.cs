@@ -38,14 +38,11 @@ public class Menu : MonoBehaviour {
 	void OnGUI()
 	{
 		//constants defining the size of the f GUI window
-		int width = Screen.width;
 		int height = Screen.height;
 		int userWidth = Mathf.RoundToInt(Screen.width*0.75f);
 		int userHeight = Mathf.RoundToInt(Screen.height);
 		//I need an empty space above
-		int offsetLeft = (width-userWidth)/2;
 		int offsetTop = (height-userHeight)/2;
-		int BTNRight = userWidth + 10;
 
 		//the following are content box used to debug the layout
 		Rect middle = new Rect( Mathf.RoundToInt(Screen.width*0.25f) , offsetTop, userWidth, userHeight);
@@ -61,14 +58,14 @@ public class Menu : MonoBehaviour {
     void UserActions(int windowID)
     {
 
-        int i1 = Mathf.RoundToInt(Screen.height / 5);
+        int height = Mathf.RoundToInt(Screen.height / 5);
         // the width
-        int wd = Mathf.RoundToInt((Screen.width * 0.55f) - 10 - (10));
+        int width = Mathf.RoundToInt((Screen.width * 0.55f) - 10 - (10));
 
 		GUILayout.BeginVertical();
 
 		//We put the options of a level in the left rectangle
-		if (GUILayout.Button(string.Format("<color=red><size={1}>{0}</size></color>", LanguageMatters.Menu_replay, 30),GUILayout.Width(wd),GUILayout.Height(i1)))
+		if (GUILayout.Button(string.Format("<color=red><size={1}>{0}</size></color>", LanguageMatters.Menu_replay, 30),GUILayout.Width(width),GUILayout.Height(height)))
 		{
 			MasterPiece.showChoice=false;
 			MasterPiece.showMaxLevel=false;
@@ -83,7 +80,7 @@ public class Menu : MonoBehaviour {
 
     
 		GUILayout.Space(5);
-		if (GUILayout.Button(string.Format("<color=red><size={1}>{0}</size></color>", LanguageMatters.Menu_quit, 30),GUILayout.Width(wd),GUILayout.Height(i1)))
+		if (GUILayout.Button(string.Format("<color=red><size={1}>{0}</size></color>", LanguageMatters.Menu_quit, 30),GUILayout.Width(width),GUILayout.Height(height)))
 		{
 			MasterPiece.showChoice=false;
 			
