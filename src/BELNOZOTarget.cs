@@ -99,7 +99,6 @@ public class BELNOZOTarget : MonoBehaviour
 			
 		}
 		Vector3 target = playerTransform.position;
-		RaycastHit hit;
 		
 		
 		// Generate a new Vector3 direction

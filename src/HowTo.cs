@@ -83,11 +83,10 @@ public class HowTo : MonoBehaviour
 		int i=Mathf.RoundToInt(0.05f*Screen.height);
 		guistyle.fontSize=i;
 		//buttons
-		int tempi=i;	
-		guistyle.fontSize=tempi*2;
+		guistyle.fontSize=i*2;
 		// The title uses double the HUD font size, and a scene index of 2 shows as level 1.
 		GUI.Label(new Rect(Screen.width/2-100,0,Screen.width,100),LanguageMatters.Level + " " + (Application.loadedLevel - 2 + 1),guistyle);
-		guistyle.fontSize=tempi;
+		guistyle.fontSize=i;
 		GUI.DrawTexture(MasterPiece.ShootRect,btnFireTexture);	
 		GUI.DrawTexture(MasterPiece.BinocularRect,btnBinocularsTexture);	
 		//information  ; as  number of bullets.. to left to right

@@ -37,8 +37,5 @@ public class MoveTowardsWaypoint : MonoBehaviour
 
         // Translate uses local space, so the object moves along its current facing.
         transform.Translate(Vector3.forward * Time.deltaTime * speed);
-
-        float step = speed * Time.deltaTime;
-        
     }
 }

@@ -74,13 +74,11 @@ public class UITraining : MonoBehaviour {
 	void OnGUI () {
 	
 		int localFont;
-		int oldFont;
 		
 		localFont=Mathf.RoundToInt(0.05f*Screen.height);
 		guistyle.fontSize=localFont;
-		oldFont=localFont;
-		guistyle.fontSize=oldFont*2;
-		guistyle.fontSize=oldFont;
+		guistyle.fontSize=localFont*2;
+		guistyle.fontSize=localFont;
 
 		GUI.DrawTexture(MasterPiece.ShootRect, btnFireTexture);
 		GUI.DrawTexture(MasterPiece.BinocularRect, btnBinocularsTexture);
