@@ -85,7 +85,7 @@ public class HowTo : MonoBehaviour
 		//buttons
 		guistyle.fontSize=i*2;
 		// The title uses double the HUD font size, and a scene index of 2 shows as level 1.
-		GUI.Label(new Rect(Screen.width/2-100,0,Screen.width,100),LanguageMatters.Level + " " + (Application.loadedLevel - 2 + 1),guistyle);
+		GUI.Label(new Rect(Screen.width/2-100,0,Screen.width,100),LanguageMatters.Level + " " + (Application.loadedLevel - MasterPiece.FirstLevel + 1),guistyle);
 		guistyle.fontSize=i;
 		GUI.DrawTexture(MasterPiece.ShootRect,btnFireTexture);	
 		GUI.DrawTexture(MasterPiece.BinocularRect,btnBinocularsTexture);	

@@ -82,7 +82,7 @@ public class Intro : MonoBehaviour
 		GUILayout.BeginVertical();
 		if (GUILayout.Button(string.Format("<color=red><size={0}>{1}</size></color>", bigFontSize, LanguageMatters.Menu_start), GUILayout.Width(width), GUILayout.Height(height)))
 		{
-			MasterPiece.LoadLevel(2);
+			MasterPiece.LoadLevel(MasterPiece.FirstLevel);
 		}
 		if (GUILayout.Button(string.Format("<color=red><size={0}>{1}</size></color>", bigFontSize, LanguageMatters.Menu_quit), GUILayout.Width(width), GUILayout.Height(height)))
 		{

@@ -12,7 +12,7 @@ public class LevelManager : MonoBehaviour {
 	}
 	public void OpenLevel(int level)
 	{
-		MasterPiece.LoadLevel(2+level-1);
+		MasterPiece.LoadLevel(MasterPiece.FirstLevel+level-1);
 	}
 	
 	public void ShareWithFriendsOnFacebook()

@@ -198,7 +198,7 @@ public static class MasterPiece {
 	public static void HandleBackbutton()
 	{
 		//handle the button on the android or iphone device
-		if (Application.loadedLevel==0) {
+		if (Application.loadedLevel==MenuLevel) {
 			//Player is at the main menu, the player wants to quit the program, so we do it
 			MasterPiece.Quit();
 			
@@ -208,7 +208,7 @@ public static class MasterPiece {
 			showLost=false;
 			showMaxLevel=false;
 			showWin=false;
-			LoadLevel(0);
+			LoadLevel(MenuLevel);
 		}
 	}
 	
@@ -238,7 +238,7 @@ public static class MasterPiece {
 		//when the distance is below 100 marks, then it passes to the next waypoint
 		Vector3 source = obj.transform.position;
 			Vector3 target = obj.targetGO.transform.position;
-			if (Vector3.Distance(source, target)<100) {
+			if (Vector3.Distance(source, target)<MoveTowardsWaypoint.ARRIVE_DISTANCE) {
 				obj.targetGO=obj.waypointManager.NextWaypoint(obj.targetGO);
 			}
 		yield return null;

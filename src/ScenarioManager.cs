@@ -87,11 +87,11 @@ public class ScenarioManager : MonoBehaviour {
             }
             else
             {
-                MasterPiece.LoadLevel(0);
+                MasterPiece.LoadLevel(MasterPiece.MenuLevel);
             }
 		}else
         {
-			MasterPiece.LoadLevel(0);
+			MasterPiece.LoadLevel(MasterPiece.MenuLevel);
 		}
 	}
 }

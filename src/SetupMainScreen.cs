@@ -71,7 +71,7 @@ public class SetupMainScreen : MonoBehaviour
     }
     private void SetupLevel(Transform tt)
     {
-        int HighestLevelPlayed = UserData.HighestLevelPlayed - 2 + 1;//because the first level	available is 2
+        int HighestLevelPlayed = UserData.HighestLevelPlayed - MasterPiece.FirstLevel + 1;//because the first level	available is 2
         GameObject bg = tt.FindChild("Background" + tt.name).gameObject;
         GameObject PadLock = bg.transform.FindChild("PadLock" + tt.name).gameObject;
         GameObject Label = bg.transform.FindChild("Label" + tt.name).gameObject;
